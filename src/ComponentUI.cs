@@ -1,0 +1,14 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class ComponentUI : MonoBehaviour 
+{
+
+	public void OnComponentClickHandle(ComponentDetailConfig _componentDC)
+	{
+		if (_componentDC != null) {
+			Character cc = new Character ();
+			cc.AddComponentObject (_componentDC);
+		}
+	}
+}
