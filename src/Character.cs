@@ -16,8 +16,7 @@ public class Character : MonoBehaviour
 		string componentName = MonoSingleton<ResourceLoader>.Instance.GetComponentConfig (_componentDC.componentID).componentName;
 		Transform layer = transform.Find (componentName);
 		if (layer == null) {
-			layer = new GameObject (componentName).transform;
-			layer.gameObject.AddComponent<Image> ();
+			layer = new GameObject (componentName).AddComponent<Image> ().transform;
 			layer.SetParent (transform);
 		}
 		layer.GetComponent<Image> ().sprite = Resources.Load<Sprite> ("cloths/" + componentName + "/" + _componentDC.componentDetailPath);

@@ -22,8 +22,8 @@ public class ItemMenuOpen : MonoSingleton<ItemMenuOpen>
 		string componentName = loader.GetComponentConfig (_componentID).componentName;
 		foreach (ComponentDetailConfig detail in loader.componentDetailConfigs.FindAll (x => x.componentID == _componentID)) {
 			GameObject item = new GameObject (detail.componentDetailName);
-			item.transform.SetParent (transform);
 			item.AddComponent<Image> ().sprite = Resources.Load<Sprite> ("cloths/" + componentName + "/" + detail.smallCDPath);
+			item.transform.SetParent (transform);
 			ComponentUI componentUI = item.AddComponent<ComponentUI> ();
 			item.AddComponent<Button> ().onClick.AddListener (() => componentUI.OnComponentClickHandle (detail));
 		}
