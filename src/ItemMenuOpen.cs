@@ -9,7 +9,7 @@ public class ItemMenuOpen : MonoSingleton<ItemMenuOpen>
 	public void InitCharacter (CharacterConfig _characterCF)
 	{
 		Character character = FindObjectOfType<Character> ();
-		character.GetComponent<Image> ().sprite = Resources.Load<Sprite> ("boss/" + _characterCF.characterName.Trim ());
+		character.GetComponent<Image> ().sprite = Resources.Load<Sprite> ("boss/" + _characterCF.characterName);
 		foreach (CharacterDetailConfig cDetail in MonoSingleton<ResourceLoader>.Instance.GetCharacterDetailConfigs (_characterCF.characterID)) {
 			character.AddComponentObject (MonoSingleton<ResourceLoader>.Instance.GetComponentDetailConfig (cDetail.componentDetailID));
 		}
