@@ -7,8 +7,7 @@ public class ComponentUI : MonoBehaviour
 	public void OnComponentClickHandle(ComponentDetailConfig _componentDC)
 	{
 		if (_componentDC != null) {
-			Character cc = FindObjectOfType<Character> ();
-			cc.AddComponentObject (_componentDC);
+			FindObjectOfType<Character> ().AddComponentObject (_componentDC);
 		}
 	}
 }
