@@ -14,13 +14,13 @@ public class ChooseCharacter : MonoSingleton<ChooseCharacter>
 
 	public void OnEnable()
 	{
-		ClearPhotoViewerContent ();
+		ClearCharacterViewContent ();
 		contentPanel.sizeDelta = Vector2.zero;
 		contentPanel.anchoredPosition = Vector2.zero;
 		CreateCharacterViewContent ();
 	}
 
-	void ClearPhotoViewerContent()
+	void ClearCharacterViewContent()
 	{
 		for ( var c = 0; c < contentPanel.childCount; c++) {
 			var child = contentPanel.GetChild (c);
