@@ -105,9 +105,8 @@ public class ChooseCharacter : MonoSingleton<ChooseCharacter>
 		} else {
 			Debug.LogError ("Chua duoc unlock");
 			string nameCharacter = GameConfig.getNameItemYouWant (_characterCF.characterName);
-			string titleDialog = nameCharacter;
 			string contentDialog = "Unlock " + nameCharacter + "?";
-			MonoSingleton<UnlockPopup>.Instance.OnShowDialog (titleDialog, contentDialog, () => {
+			MonoSingleton<UnlockPopup>.Instance.OnShowDialog (nameCharacter, contentDialog, () => {
 				UnlockCharacter(_characterCF);
 			});
 		}
